@@ -1,0 +1,38 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Fades this texture's alpha from 0 to 0.5 at start.
+/// </summary>
+[Serializable]
+public class BackGround_Dead_FadeIn : MonoBehaviour
+{
+	public float i;
+
+	public virtual IEnumerator Start()
+	{
+		yield return StartCoroutine(Fade((float)(0), 0.5f, (float)(1)));
+	}
+
+	public virtual IEnumerator Fade(float start, float end, float length)
+	{
+		i = 0;
+		// i rises by half of deltaTime each frame, so the fade takes about two seconds.
+		while (i < 1.0f)
+		{
+			float alpha = start + (end - start) * i;
+			Color color = guiTexture.color;
+			color.a = alpha;
+			guiTexture.color = color;
+			// Alpha is set before the step, so the last frame shows a value just under end.
+			yield return null;
+			i += Time.deltaTime * 0.5f;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

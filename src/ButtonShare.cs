@@ -1,0 +1,48 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+/// <summary>
+/// Draws an immediate-mode button at a fixed pixel rect. A click plays a sound and spawns the Share
+/// object.
+/// </summary>
+[Serializable]
+public class ButtonShare : MonoBehaviour
+{
+	public GUISkin mainSkin;
+
+	public Texture btnTexture;
+
+	public float positionX;
+
+	public float positionY;
+
+	public float sizeX;
+
+	public float sizeY;
+
+	public GameObject Share;
+
+	public ButtonShare()
+	{
+		positionX = (float)(200);
+		positionY = (float)(200);
+		sizeX = (float)(200);
+		sizeY = (float)(200);
+	}
+
+	public virtual void OnGUI()
+	{
+		// The skin is assigned every OnGUI call because it is global GUI state.
+		UnityEngine.GUI.skin = mainSkin;
+		if (UnityEngine.GUI.Button(new Rect(positionX, positionY, sizeX, sizeY), btnTexture))
+		{
+			audio.Play();
+			UnityEngine.Object.Instantiate(Share);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Keeps this object distance units behind the player on z only. X and y are left unchanged.
+/// </summary>
+[Serializable]
+public class FollowPlayerGeneral : MonoBehaviour
+{
+	public Transform player;
+
+	public float distance;
+
+	public FollowPlayerGeneral()
+	{
+		this.distance = 1;
+	}
+
+	public virtual void Start()
+	{
+		player = ((Transform)(UnityEngine.GameObject.Find("Player").transform));
+	}
+
+	public virtual void Update()
+	{
+		float targetZ = player.transform.position.z - distance;
+		Vector3 position = transform.position;
+		position.z = targetZ;
+		transform.position = position;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Acts only on mouse release over this texture, then plays the click sound and loads the home
+/// loading scene.
+/// </summary>
+[Serializable]
+public class ScoreTable_Button_Home : MonoBehaviour
+{
+	public virtual void Update()
+	{
+		bool clicked;
+		clicked = UnityEngine.Input.GetMouseButtonUp((int)(0));
+		if (clicked)
+		{
+			// A release outside the texture is ignored.
+			GUIElement element = (GUIElement)guiTexture;
+			clicked = element.HitTest(UnityEngine.Input.mousePosition);
+		}
+		if (clicked)
+		{
+			audio.Play();
+			UnityEngine.Application.LoadLevel("Level_Loading_03");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
