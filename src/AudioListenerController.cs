@@ -9,6 +9,11 @@ public class AudioListenerController : MonoBehaviour {
 		if(Controller.sound==0)
 		AudioListener.pause=true;
 	}
+
+	void Update () 
+	{
+		ListenerCheck();
+	}
 	
 	/// <summary>
 	/// Pauses all audio while Controller.sound is 0 and resumes it otherwise.

@@ -4,7 +4,7 @@ public class ShowAds : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-		// Both branches show the interstitial; any value other than 1 becomes 1.
+		// Shows the interstitial every second start, when ad is 1; any other value becomes 1.
 		if(Controller.ad==1)
 		{
 			AdmobAd.Instance().ShowInterstitialAd();
@@ -12,7 +12,6 @@ public class ShowAds : MonoBehaviour {
 		}
 		else
 		{
-			AdmobAd.Instance().ShowInterstitialAd();
 			Controller.ad=1;
 		}
 	}

@@ -105,17 +105,13 @@ public class Zombie : MonoBehaviour{
 
 		// Once within 0.6 of the target on z this runs every frame, so a new attack coroutine
 		// starts each frame while the condition holds.
-		if (transform.position.z <= zombieTarget.transform.position.z - 0.6f) StartCoroutine(ZombieAttack());
+		if (transform.position.z >= zombieTarget.transform.position.z - 0.6f) StartCoroutine(ZombieAttack());
 
-		// Both this check and the one below decrement the counter and destroy, so one frame can
-		// count the monster twice.
-		if (transform.position.z >= zombieTarget.transform.position.z - 30) {
-			Controller.zombies--;
-			Destroy(gameObject);
-		}
-		
-		if (transform.position.y >= zombieTarget.transform.position.y - 30) {
-			Controller.zombies--;
+		// A monster more than 30 behind or below is removed; it is counted out here unless it has
+		// died already, since ZombieDie counts it out.
+		if (transform.position.z < zombieTarget.transform.position.z - 30 || transform.position.y < zombieTarget.transform.position.y - 30) {
+			if (zombieIsDead == false) Controller.zombies--;
+			zombieIsDead = true;
 			Destroy(gameObject);
 		}
 		
@@ -153,9 +149,8 @@ public class Zombie : MonoBehaviour{
 			StartCoroutine(ZombieDie());
 		}
 
-		// ZombieDie also decrements Controller.zombies, so a monster dying here and then passing
-		// the destroy checks above is counted again.
-		if(transform.position.z >= zombieTarget.transform.position.z - 26 && zombieIsDead == false){
+		// A monster more than 26 behind dies here and is removed later by the checks above.
+		if(transform.position.z < zombieTarget.transform.position.z - 26 && zombieIsDead == false){
 			zombieIsDead = true;
 			StartCoroutine(ZombieDie());
 		}
