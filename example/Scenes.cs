@@ -37,10 +37,10 @@ public static class Scenes
 		return animation;
 	}
 
-	static GameObject Gui<T>(string name, Rect rect) where T : GUIElement
+	static GameObject Button(string name, Rect rect)
 	{
 		GameObject g = Make(name);
-		g.AddComponent<T>().pixelInset = rect;
+		g.AddComponent<GUITexture>().pixelInset = rect;
 		g.AddComponent<AudioSource>();
 		return g;
 	}
@@ -106,8 +106,8 @@ public static class Scenes
 		Make("Distance").AddComponent<GUIText>().gameObject.AddComponent<Controller_Distance>();
 		Make("FPS").AddComponent<GUIText>().gameObject.AddComponent<FPSshow>();
 		Make("MusicPlayer").AddComponent<AudioSource>().Play();
-		Gui<GUITexture>("ButtonSound", sound).AddComponent<ButtonSound>();
-		Gui<GUITexture>("ButtonSoundNo", sound).AddComponent<ButtonSoundNo>();
+		Button("ButtonSound", sound).AddComponent<ButtonSound>();
+		Button("ButtonSoundNo", sound).AddComponent<ButtonSoundNo>();
 
 		// A track piece is 58 long: a trigger at its start spawns the next one, one at its end
 		// removes it.
@@ -123,9 +123,9 @@ public static class Scenes
 		Make("Distance").AddComponent<GUIText>().gameObject.AddComponent<ScoreTable_Info_distance>();
 		Make("Total").AddComponent<GUIText>().gameObject.AddComponent<ScoreTable_Info_Total>();
 		Make("Record").AddComponent<GUIText>().gameObject.AddComponent<ScoreTable_Info_Record>().newRecord = Engine.Prefab(Make("NewRecord"));
-		Gui<GUITexture>("Home", home).AddComponent<ScoreTable_Button_Home>();
-		Gui<GUITexture>("Restart", restart).AddComponent<ScoreTable_Button_Restart>();
-		Gui<GUITexture>("Ranking", ranking).AddComponent<ScoreTable_Button_Ranking>();
+		Button("Home", home).AddComponent<ScoreTable_Button_Home>();
+		Button("Restart", restart).AddComponent<ScoreTable_Button_Restart>();
+		Button("Ranking", ranking).AddComponent<ScoreTable_Button_Ranking>();
 		Make("BackGround_Dead").AddComponent<GUITexture>().gameObject.AddComponent<BackGround_Dead_FadeIn>();
 		Make("Ads").AddComponent<ShowAds>();
 	}

@@ -21,11 +21,11 @@ public class ComponentTests : SceneTest
 		ButtonShare share = On<ButtonShare>();
 		share.gameObject.AddComponent<AudioSource>();
 		share.Share = Engine.Prefab(new GameObject("Share"));
-		share.positionX = 500;
+		share.positionX = 650;
 		Release(new Vector3(300, Screen.height - 300, 0));
 		Assert.StartsWith("https://play.google.com/store/apps/developer", Application.openedURL);
 		Assert.Null(GameObject.Find("Share(Clone)"));
-		Release(new Vector3(600, Screen.height - 300, 0));
+		Release(new Vector3(700, Screen.height - 300, 0));
 		Assert.NotNull(GameObject.Find("Share(Clone)"));
 
 		MainCamera();
