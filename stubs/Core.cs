@@ -89,10 +89,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
-			bool received = false;
-			foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
-				received |= Engine.Call(script, methodName);
-			if (!received && options == SendMessageOptions.RequireReceiver)
+			if (!Engine.Send(this, methodName) && options == SendMessageOptions.RequireReceiver)
 				throw new MissingMethodException(name, methodName);
 		}
 	}

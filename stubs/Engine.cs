@@ -106,10 +106,13 @@ namespace UnityEngine
 			touching = now;
 		}
 
-		static void Send(GameObject target, string name, params object[] args)
+		// Calls the method on each script of the object; true if any has it.
+		internal static bool Send(GameObject target, string name, params object[] args)
 		{
+			bool received = false;
 			foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().ToList())
-				Call(script, name, args);
+				received |= Call(script, name, args);
+			return received;
 		}
 
 		static void Kill(GameObject g)
