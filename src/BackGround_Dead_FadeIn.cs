@@ -19,7 +19,7 @@ public class BackGround_Dead_FadeIn : MonoBehaviour
 	public virtual IEnumerator Fade(float start, float end, float length)
 	{
 		i = 0;
-		// i rises by half of deltaTime each frame, so the fade takes about two seconds.
+		// i rises by deltaTime / length each frame, so the fade takes length seconds.
 		while (i < 1.0f)
 		{
 			float alpha = start + (end - start) * i;
@@ -28,7 +28,7 @@ public class BackGround_Dead_FadeIn : MonoBehaviour
 			guiTexture.color = color;
 			// Alpha is set before the step, so the last frame shows a value just under end.
 			yield return null;
-			i += Time.deltaTime * 0.5f;
+			i += Time.deltaTime / length;
 		}
 	}
 

@@ -149,9 +149,8 @@ public class Weapons : MonoBehaviour
 			Idle();
 		}
 		bool isSecondWeapon;
-		// Controller.weapon is read again after the wait, so a weapon change during it runs that
-		// weapon's branch too.
-		isSecondWeapon = global::Controller.weapon == 2;
+		// A weapon change during the wait runs no second branch, so one shot fires one weapon.
+		isSecondWeapon = !isFirstWeapon && global::Controller.weapon == 2;
 		if (isSecondWeapon)
 		{
 			weapon02.audio.Stop();
@@ -165,7 +164,7 @@ public class Weapons : MonoBehaviour
 			Idle();
 		}
 		bool isThirdWeapon;
-		isThirdWeapon = global::Controller.weapon == 3;
+		isThirdWeapon = !isFirstWeapon && !isSecondWeapon && global::Controller.weapon == 3;
 		if (isThirdWeapon)
 		{
 			weapon03.audio.Stop();

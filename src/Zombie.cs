@@ -86,17 +86,17 @@ public class Zombie : MonoBehaviour{
 		position.z = transform.position.z + speed * Time.deltaTime;
 		transform.position = position;
 
-		// While the monster is more than 5 units short of its target on z, it drifts sideways at
-		// 1.8 units per second.
+		// While the monster is more than 5 units short of its target on z, it drifts sideways toward
+		// the target's x at 1.8 units per second.
 		if (transform.position.z <= zombieTarget.transform.position.z - 5){
 			
-			if (transform.position.x <= zombieTarget.transform.position.x){
+			if (transform.position.x >= zombieTarget.transform.position.x){
 				Vector3 left = transform.position;
 				left.x = transform.position.x - 1.8f * Time.deltaTime;
 				transform.position = left;
 			}
 			
-			if (transform.position.x >= zombieTarget.transform.position.x){
+			if (transform.position.x <= zombieTarget.transform.position.x){
 				Vector3 right = transform.position;
 				right.x = transform.position.x + 1.8f * Time.deltaTime;
 				transform.position = right;

@@ -113,7 +113,7 @@ public class ComponentTests : SceneTest
 		Assert.Equal(new[] { 2f, 4f, 8f }, new[] { emitter.minSize, emitter.maxSize, emitter.rndAngularVelocity });
 		Near(new Vector3(2, 0, 6), emitter.rndVelocity);
 		Assert.Equal(0, texture.color.a);
-		Engine.Run(1);
+		Engine.Run(0.5f);
 		Assert.Equal(0.25f, texture.color.a, 0.01f);
 		Engine.Run(1.5f);
 		Assert.True(texture.color.a > 0.49f && texture.color.a < 0.5f);
