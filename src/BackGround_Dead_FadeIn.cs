@@ -13,7 +13,7 @@ public class BackGround_Dead_FadeIn : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		yield return StartCoroutine(Fade((float)(0), 0.5f, (float)(1)));
+		yield return StartCoroutine(Fade(0, 0.5f, 1));
 	}
 
 	public virtual IEnumerator Fade(float start, float end, float length)

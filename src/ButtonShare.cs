@@ -25,10 +25,10 @@ public class ButtonShare : MonoBehaviour
 
 	public ButtonShare()
 	{
-		positionX = (float)(200);
-		positionY = (float)(200);
-		sizeX = (float)(200);
-		sizeY = (float)(200);
+		positionX = 200;
+		positionY = 200;
+		sizeX = 200;
+		sizeY = 200;
 	}
 
 	public virtual void OnGUI()

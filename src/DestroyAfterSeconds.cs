@@ -17,7 +17,7 @@ public class DestroyAfterSeconds : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		yield return new WaitForSeconds((float)(time));
+		yield return new WaitForSeconds(time);
 		UnityEngine.Object.Destroy(gameObject);
 	}
 

@@ -18,7 +18,7 @@ public class DestroyAfterSurpass : MonoBehaviour
 
 	public virtual void Start()
 	{
-		player = ((Transform)(UnityEngine.GameObject.Find("Player").transform));
+		player = GameObject.Find("Player").transform;
 	}
 
 	public virtual void Update()

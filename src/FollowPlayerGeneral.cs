@@ -18,7 +18,7 @@ public class FollowPlayerGeneral : MonoBehaviour
 
 	public virtual void Start()
 	{
-		player = ((Transform)(UnityEngine.GameObject.Find("Player").transform));
+		player = GameObject.Find("Player").transform;
 	}
 
 	public virtual void Update()

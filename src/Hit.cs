@@ -10,7 +10,7 @@ public class Hit : MonoBehaviour
 {
 	public virtual IEnumerator Start()
 	{
-		yield return new WaitForSeconds((float)(2));
+		yield return new WaitForSeconds(2);
 		UnityEngine.Object.Destroy(gameObject);
 	}
 

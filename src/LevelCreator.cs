@@ -26,7 +26,7 @@ public class LevelCreator : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Player = ((Transform)(GameObject.Find("Player").transform));
+		Player = GameObject.Find("Player").transform;
 		Controller.levelPosition = transform.position.z;
 	}
 
@@ -37,7 +37,7 @@ public class LevelCreator : MonoBehaviour
 			GameObject level;
 			level = ((GameObject)UnityEngine.Object.Instantiate(@object[UnityEngine.Random.Range(0, this.objectQTY)]));
 			// Pieces are 58 units long. For example, levelPosition 0 puts the new piece at z = 58.
-			float nextPosition = Controller.levelPosition + (float)58;
+			float nextPosition = Controller.levelPosition + 58;
 			Vector3 position = level.transform.position;
 			position.z = nextPosition;
 			level.transform.position = position;

@@ -22,7 +22,7 @@ public class LevelDestructor : MonoBehaviour
 		{
 			// The delay keeps the piece in place briefly while the player is still close behind
 			// it.
-			yield return new WaitForSeconds((float)((this.destroyAfterSeconds)));
+			yield return new WaitForSeconds(destroyAfterSeconds);
 			UnityEngine.Object.Destroy(transform.parent.gameObject);
 		}
 	}

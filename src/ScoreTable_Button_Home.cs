@@ -12,7 +12,7 @@ public class ScoreTable_Button_Home : MonoBehaviour
 	public virtual void Update()
 	{
 		bool clicked;
-		clicked = UnityEngine.Input.GetMouseButtonUp((int)(0));
+		clicked = UnityEngine.Input.GetMouseButtonUp(0);
 		if (clicked)
 		{
 			// A release outside the texture is ignored.

@@ -14,7 +14,7 @@ public class ScoreTable_Info_Record : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// Waiting lets ScoreTable_Info_Total.Start set Controller.total before it is compared.
-		yield return new WaitForSeconds((float)(0.1f));
+		yield return new WaitForSeconds(0.1f);
 		if (Controller.total > Controller.record)
 		{
 			// A tie does not count as a new record.

@@ -9,7 +9,7 @@ public class ScoreTable_Info_Total : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		Controller.total = ((int)(Controller.distance + Controller.score));
+		Controller.total = (int)(Controller.distance + Controller.score);
 	}
 
 	public virtual void Update()

@@ -145,7 +145,7 @@ public class Weapons : MonoBehaviour
 			flare01.animation.Play();
 			weapon01.audio.Play();
 			// Weapon 1 returns to idle after 0.1 s, while weapons 2 and 3 take 0.4 s.
-			yield return new WaitForSeconds((float)(0.1f));
+			yield return new WaitForSeconds(0.1f);
 			Idle();
 		}
 		bool isSecondWeapon;
@@ -160,7 +160,7 @@ public class Weapons : MonoBehaviour
 			flare02.renderer.enabled = true;
 			flare02.animation.Play();
 			weapon02.audio.Play();
-			yield return new WaitForSeconds((float)(0.4f));
+			yield return new WaitForSeconds(0.4f);
 			Idle();
 		}
 		bool isThirdWeapon;
@@ -174,7 +174,7 @@ public class Weapons : MonoBehaviour
 			flare03.renderer.enabled = true;
 			flare03.animation.Play();
 			weapon03.audio.Play();
-			yield return new WaitForSeconds((float)(0.4f));
+			yield return new WaitForSeconds(0.4f);
 			Idle();
 		}
 	}
