@@ -25,8 +25,7 @@ public class AnimationSpeed : MonoBehaviour
 	public virtual void Start()
 	{
 		anim = ((Animation)(GetComponent(typeof(Animation))));
-		IEnumerator enumerator;
-		enumerator = UnityRuntimeServices.GetEnumerator(anim);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(anim);
 		while (enumerator.MoveNext())
 		{
 			object current = enumerator.Current;
@@ -36,8 +35,7 @@ public class AnimationSpeed : MonoBehaviour
 				// on them.
 				current = RuntimeServices.Coerce(current, typeof(AnimationState));
 			}
-			AnimationState state;
-			state = ((AnimationState)(current));
+			AnimationState state = (AnimationState)current;
 			state.speed = cf;
 			UnityRuntimeServices.Update(enumerator, state);
 		}

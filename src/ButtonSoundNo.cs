@@ -12,13 +12,11 @@ public class ButtonSoundNo : MonoBehaviour
 	{
 		if (global::Controller.sound == 0)
 		{
-			global::UnityEngine.GUITexture texture = (global::UnityEngine.GUITexture)base.GetComponent(typeof(global::UnityEngine.GUITexture));
-			texture.enabled = true;
+			guiTexture.enabled = true;
 		}
 		if (global::Controller.sound == 1)
 		{
-			global::UnityEngine.GUITexture texture = (global::UnityEngine.GUITexture)base.GetComponent(typeof(global::UnityEngine.GUITexture));
-			texture.enabled = false;
+			guiTexture.enabled = false;
 		}
 	}
 

@@ -23,9 +23,8 @@ public class FollowPlayerGeneral : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float targetZ = player.transform.position.z - distance;
 		Vector3 position = transform.position;
-		position.z = targetZ;
+		position.z = player.transform.position.z - distance;
 		transform.position = position;
 	}
 

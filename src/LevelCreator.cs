@@ -34,12 +34,10 @@ public class LevelCreator : MonoBehaviour
 	{
 		if (RuntimeServices.EqualityOperator(other.transform.tag, "Player"))
 		{
-			GameObject level;
-			level = ((GameObject)UnityEngine.Object.Instantiate(@object[UnityEngine.Random.Range(0, this.objectQTY)]));
+			GameObject level = (GameObject)UnityEngine.Object.Instantiate(@object[UnityEngine.Random.Range(0, this.objectQTY)]);
 			// Pieces are 58 units long. For example, levelPosition 0 puts the new piece at z = 58.
-			float nextPosition = Controller.levelPosition + 58;
 			Vector3 position = level.transform.position;
-			position.z = nextPosition;
+			position.z = Controller.levelPosition + 58;
 			level.transform.position = position;
 			// Destroying the trigger stops a second piece from being spawned if the player enters
 			// it again.

@@ -11,15 +11,8 @@ public class ScoreTable_Button_Home : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		bool clicked;
-		clicked = UnityEngine.Input.GetMouseButtonUp(0);
-		if (clicked)
-		{
-			// A release outside the texture is ignored.
-			GUIElement element = (GUIElement)guiTexture;
-			clicked = element.HitTest(UnityEngine.Input.mousePosition);
-		}
-		if (clicked)
+		// A release outside the texture is ignored.
+		if (UnityEngine.Input.GetMouseButtonUp(0) && guiTexture.HitTest(UnityEngine.Input.mousePosition))
 		{
 			audio.Play();
 			UnityEngine.Application.LoadLevel("Level_Loading_03");

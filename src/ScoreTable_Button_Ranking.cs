@@ -11,21 +11,11 @@ public class ScoreTable_Button_Ranking : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		bool clicked;
-		clicked = UnityEngine.Input.GetMouseButtonUp(0);
-		if (clicked)
-		{
-			GUIElement element = (GUIElement)guiTexture;
-			clicked = element.HitTest(UnityEngine.Input.mousePosition);
-		}
-		if (clicked)
+		if (UnityEngine.Input.GetMouseButtonUp(0) && guiTexture.HitTest(UnityEngine.Input.mousePosition))
 		{
 			audio.Play();
-			GoogleGPGS submitService = GoogleGPGS.Instance();
-			// Controller.score is cast to long as the submit call requires.
-			submitService.SubmitScore("YOUR_LEADERBOARD_ID", (long)(Controller.score));
-			GoogleGPGS showService = GoogleGPGS.Instance();
-			showService.ShowLeaderboard("YOUR_LEADERBOARD_ID");
+			GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", Controller.score);
+			GoogleGPGS.Instance().ShowLeaderboard("YOUR_LEADERBOARD_ID");
 		}
 	}
 

@@ -11,14 +11,7 @@ public class ScoreTable_Button_Restart : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		bool clicked;
-		clicked = UnityEngine.Input.GetMouseButtonUp(0);
-		if (clicked)
-		{
-			GUIElement element = (GUIElement)guiTexture;
-			clicked = element.HitTest(UnityEngine.Input.mousePosition);
-		}
-		if (clicked)
+		if (UnityEngine.Input.GetMouseButtonUp(0) && guiTexture.HitTest(UnityEngine.Input.mousePosition))
 		{
 			audio.Play();
 			UnityEngine.Application.LoadLevel("Level_Loading_02");

@@ -31,11 +31,9 @@ public class Weapons : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool spacePressed;
 		// Space reapplies the current weapon and refills bullets. This does not change
 		// Controller.weapon.
-		spacePressed = UnityEngine.Input.GetKeyDown("space");
-		if (spacePressed)
+		if (UnityEngine.Input.GetKeyDown("space"))
 		{
 			WeaponUpdate();
 		}
@@ -48,9 +46,7 @@ public class Weapons : MonoBehaviour
 	public virtual void WeaponUpdate()
 	{
 		audio.Play();
-		bool isFirstWeapon;
-		isFirstWeapon = global::Controller.weapon == 1;
-		if (isFirstWeapon)
+		if (global::Controller.weapon == 1)
 		{
 			weapon01.active = true;
 			weapon02.active = false;
@@ -62,9 +58,7 @@ public class Weapons : MonoBehaviour
 			weapon03.SetActiveRecursively(false);
 			global::Controller.bullets = 400;
 		}
-		bool isSecondWeapon;
-		isSecondWeapon = global::Controller.weapon == 2;
-		if (isSecondWeapon)
+		if (global::Controller.weapon == 2)
 		{
 			weapon01.active = false;
 			weapon02.active = true;
@@ -76,9 +70,7 @@ public class Weapons : MonoBehaviour
 			// Only weapon 2 also resets bulletsCount here.
 			global::Controller.bulletsCount = global::Controller.bullets;
 		}
-		bool isThirdWeapon;
-		isThirdWeapon = global::Controller.weapon == 3;
-		if (isThirdWeapon)
+		if (global::Controller.weapon == 3)
 		{
 			weapon01.active = false;
 			weapon02.active = false;
@@ -95,18 +87,14 @@ public class Weapons : MonoBehaviour
 	/// </summary>
 	public virtual void Idle()
 	{
-		bool isFirstWeapon;
-		isFirstWeapon = global::Controller.weapon == 1;
-		if (isFirstWeapon)
+		if (global::Controller.weapon == 1)
 		{
 			flare01.renderer.enabled = false;
 			weapon01.animation.Stop();
 			flare01.animation.Stop();
 			weapon01.animation.Play("Weapon01_Idle");
 		}
-		bool isSecondWeapon;
-		isSecondWeapon = global::Controller.weapon == 2;
-		if (isSecondWeapon)
+		if (global::Controller.weapon == 2)
 		{
 			flare02.renderer.enabled = false;
 			weapon02.animation.Stop();
@@ -114,9 +102,7 @@ public class Weapons : MonoBehaviour
 			weapon02.animation.Play("Weapon02_Idle");
 			weapon02.audio.Stop();
 		}
-		bool isThirdWeapon;
-		isThirdWeapon = global::Controller.weapon == 3;
-		if (isThirdWeapon)
+		if (global::Controller.weapon == 3)
 		{
 			flare03.renderer.enabled = false;
 			weapon03.animation.Stop();
@@ -132,8 +118,7 @@ public class Weapons : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Shoot()
 	{
-		bool isFirstWeapon;
-		isFirstWeapon = global::Controller.weapon == 1;
+		bool isFirstWeapon = global::Controller.weapon == 1;
 		if (isFirstWeapon)
 		{
 			// Stopping first lets a new shot restart the sound and animation from the beginning.
@@ -148,9 +133,8 @@ public class Weapons : MonoBehaviour
 			yield return new WaitForSeconds(0.1f);
 			Idle();
 		}
-		bool isSecondWeapon;
 		// A weapon change during the wait runs no second branch, so one shot fires one weapon.
-		isSecondWeapon = !isFirstWeapon && global::Controller.weapon == 2;
+		bool isSecondWeapon = !isFirstWeapon && global::Controller.weapon == 2;
 		if (isSecondWeapon)
 		{
 			weapon02.audio.Stop();
@@ -163,9 +147,7 @@ public class Weapons : MonoBehaviour
 			yield return new WaitForSeconds(0.4f);
 			Idle();
 		}
-		bool isThirdWeapon;
-		isThirdWeapon = !isFirstWeapon && !isSecondWeapon && global::Controller.weapon == 3;
-		if (isThirdWeapon)
+		if (!isFirstWeapon && !isSecondWeapon && global::Controller.weapon == 3)
 		{
 			weapon03.audio.Stop();
 			weapon03.animation.Stop();
