@@ -45,7 +45,7 @@ public class FPSshow : MonoBehaviour
 		if (!(timeleft > 0))
 		{
 			// Average over the window. For example, 25 frames totalling 1250 gives 50.00.
-			guiText.text = RuntimeServices.op_Addition(string.Empty, (accum / frames).ToString("f2"));
+			guiText.text = (accum / frames).ToString("f2");
 			timeleft = updateInterval;
 			accum = 0f;
 			frames = 0;

@@ -32,7 +32,7 @@ public class LevelCreator : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (RuntimeServices.EqualityOperator(other.transform.tag, "Player"))
+		if (other.transform.tag == "Player")
 		{
 			GameObject level = (GameObject)UnityEngine.Object.Instantiate(@object[UnityEngine.Random.Range(0, this.objectQTY)]);
 			// Pieces are 58 units long. For example, levelPosition 0 puts the new piece at z = 58.

@@ -18,7 +18,7 @@ public class LevelDestructor : MonoBehaviour
 
 	public virtual IEnumerator OnTriggerExit(Collider other)
 	{
-		if (RuntimeServices.EqualityOperator(other.transform.tag, "Player"))
+		if (other.transform.tag == "Player")
 		{
 			// The delay keeps the piece in place briefly while the player is still close behind
 			// it.

@@ -26,7 +26,7 @@ public class ScoreTable_Info_Record : MonoBehaviour
 
 	public virtual void Update()
 	{
-		guiText.text = RuntimeServices.op_Addition("$ ", Controller.record.ToString());
+		guiText.text = "$ " + Controller.record;
 	}
 
 	public virtual void Main()

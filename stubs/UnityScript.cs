@@ -9,18 +9,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		// Numbers compare by value whatever their type; anything else by Equals.
-		public static bool EqualityOperator(object lhs, object rhs)
-		{
-			if (lhs == null || rhs == null)
-				return lhs == rhs;
-			if (lhs is IConvertible && rhs is IConvertible && !(lhs is string) && !(rhs is string))
-				return Convert.ToDouble(lhs) == Convert.ToDouble(rhs);
-			return lhs.Equals(rhs);
-		}
-
-		public static string op_Addition(string lhs, string rhs) => lhs + rhs;
-
 		// By the type's own conversion operators, else as a convertible value; else InvalidCastException.
 		public static object Coerce(object value, Type toType)
 		{
