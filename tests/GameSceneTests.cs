@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs of the game scene, as the example builds it.
+// What the game scene does, as the example builds it.
 public class GameSceneTests : SceneTest
 {
 	static List<Zombie> Monsters() => UnityEngine.Object.FindObjectsOfType(typeof(Zombie)).Cast<Zombie>().ToList();

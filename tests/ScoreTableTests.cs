@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs of the score table, as the example builds it.
+// What the score table does, as the example builds it.
 public class ScoreTableTests : SceneTest
 {
 	static string Text(string name) => GameObject.Find(name).guiText.text;
